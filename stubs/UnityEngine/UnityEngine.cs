@@ -86,7 +86,7 @@ namespace UnityEngine {
 	}
 
 	public class Component : Object {
-		public GameObject gameObject;
+		public GameObject gameObject { get; internal set; }
 
 		public Transform transform { get { return gameObject.transform; } }
 		public Animation animation { get { return gameObject.animation; } }
