@@ -5,34 +5,43 @@ using System.Reflection;
 using UnityEngine;
 
 public static class Program {
-	public static void Main () {
+	static string shown = "";
+
+	static Program () {
 		Host.layOut = LayOut;
-		string shown = "";
+	}
+
+	public static void Main () {
 		for (string line = "load house"; line != null; line = Console.ReadLine()) {
-			string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			float seconds = 0;
-			if (word.Length == 0) {
-				continue;
-			} else if (word[0] == "wait") {
-				seconds = float.Parse(word[1]);
-			} else if (word[0] == "click") {
-				Host.Click(float.Parse(word[1]), float.Parse(word[2]));
-			} else if (word[0] == "load") {
-				Application.LoadLevel(word[1]);
-			} else {
-				// An animation clip's event: a message to the camera.
-				GameObject.Find("cam")?.SendMessage(word[0]);
-			}
-			float end = Host.time + seconds;
-			do {
-				Host.Frame();
-				string drawn = string.Join("; ", Host.drawn);
-				if (drawn != shown) {
-					Console.WriteLine(Host.time.ToString("0.000") + " drew " + (drawn == "" ? "nothing" : drawn));
-					shown = drawn;
-				}
-			} while (Host.time < end);
+			Do(line);
 		}
+	}
+
+	// One input line, then its frames, writing what was drawn each time it changes.
+	public static void Do (string line) {
+		string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		float seconds = 0;
+		if (word.Length == 0) {
+			return;
+		} else if (word[0] == "wait") {
+			seconds = float.Parse(word[1]);
+		} else if (word[0] == "click") {
+			Host.Click(float.Parse(word[1]), float.Parse(word[2]));
+		} else if (word[0] == "load") {
+			Application.LoadLevel(word[1]);
+		} else {
+			// An animation clip's event: a message to the camera.
+			GameObject.Find("cam")?.SendMessage(word[0]);
+		}
+		float end = Host.time + seconds;
+		do {
+			Host.Frame();
+			string drawn = string.Join("; ", Host.drawn);
+			if (drawn != shown) {
+				Console.WriteLine(Host.time.ToString("0.000") + " drew " + (drawn == "" ? "nothing" : drawn));
+				shown = drawn;
+			}
+		} while (Host.time < end);
 	}
 
 	// The camera with its script, and an object, a blank texture or a clip for each public field of
